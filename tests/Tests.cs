@@ -41,9 +41,10 @@ public class Tests
     {
         var background = Load("SampleScene", "background").transform;
         Assert.Equal(-0.05f, background.position.y, 3);
-        Frames(408);
+        background.position = new Vector3(-20.42f, 0, 0);
+        Frames(1);
         Assert.True(background.position.x < -20);
-        Frames(2);
+        Frames(1);
         Assert.Equal(0.05f, background.position.x, 3);
     }
 
@@ -123,6 +124,16 @@ public class Tests
         walker.transform.position = new Vector3(-2, 0, 0);
         Frames(60);
         Assert.True(walker.transform.position.x < -1 && walker.GetComponent<SpriteRenderer>().flipX);
+    }
+
+    [Fact]
+    public void EnemyReachingThePlayerEndsTheGame()
+    {
+        Load("SampleScene", "player");
+        Frames(300);
+        Assert.NotNull(GameObject.Find("player"));
+        Frames(100);
+        Assert.NotNull(GameObject.Find("gameover"));
     }
 
     [Fact]

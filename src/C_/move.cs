@@ -28,6 +28,7 @@ public class move : MonoBehaviour
     {
         //接触した相手がtargetObjectNameに設定されたオブジェクトなら
         if (collision.gameObject.name == targetObjectName) {
+            SceneManager.LoadScene("gameover");
         }
     }
 }
