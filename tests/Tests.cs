@@ -51,12 +51,12 @@ public class Tests
     [Fact]
     public void DistanceRisesEverySixtyFirstFrame()
     {
+        CountText.score = 7;
         var text = Load("SampleScene", "score").GetComponent<Text>();
-        var score = CountText.getScore();
         Frames(59);
-        Assert.Equal(score, CountText.getScore());
+        Assert.Equal(0, CountText.getScore());
         Frames(1);
-        Assert.Equal($"移動距離: {score + 1}m", text.text);
+        Assert.Equal("移動距離: 1m", text.text);
     }
 
     [Fact]

@@ -11,6 +11,10 @@ public class CountText : MonoBehaviour
         return score;
     }
     int i = 0;
+    void Start()
+    {
+        score = 0;
+    }
     void Update()
     {
         i ++;
