@@ -33,7 +33,6 @@ public class enemy : MonoBehaviour
          
          rbody.velocity = new Vector2(x, y);
         //flipX = trueですなわち左向き
-         bool flag = (x < 0) ? true : false;
-         GetComponent<SpriteRenderer>().flipX = flag;
+         GetComponent<SpriteRenderer>().flipX = x < 0;
     }
 }

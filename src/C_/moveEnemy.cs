@@ -28,8 +28,7 @@ public class moveEnemy : MonoBehaviour
 
      move_speed = -move_speed;
      //flipX = trueですなわち左向き
-     bool flag = (move_speed < 0) ? true : false;
-     GetComponent<SpriteRenderer>().flipX = flag;
+     GetComponent<SpriteRenderer>().flipX = move_speed < 0;
 
  }
 }
